@@ -27,8 +27,6 @@ public class DialogHost : Grid
         var host = _loadedHosts.LastOrDefault() ?? throw new InvalidOperationException("No loaded DialogHost.");
         var closed = new TaskCompletionSource<object?>();
         var backdrop = new Grid { Background = new SolidColorBrush(Color.FromArgb(0x99, 0, 0, 0)) };
-        SetRowSpan(backdrop, Math.Max(1, host.RowDefinitions.Count));
-        SetColumnSpan(backdrop, Math.Max(1, host.ColumnDefinitions.Count));
         backdrop.Children.Add(new Border
         {
             Background = Brushes.White,

@@ -43,11 +43,13 @@ public class ModuleTests
     {
         // Windows always has this key; a fresh Mono registry does not.
         Registry.CurrentUser.CreateSubKey(CurrentVersion);
-        foreach (var (_, path, name, _) in _values)
-        {
-            Registry.CurrentUser.OpenSubKey(path, true)?.DeleteValue(name, false);
-        }
+        Clear(_values);
         _modules = Services.Modules();
+    }
+
+    private static void Clear(IEnumerable<(string Module, string Path, string Name, int Blocked)> values)
+    {
+        foreach (var v in values) Registry.CurrentUser.OpenSubKey(v.Path, true)?.DeleteValue(v.Name, false);
     }
 
     private ToggleModule Get(string name) => (ToggleModule)_modules.Single(m => m.GetType().Name == name);
@@ -108,7 +110,7 @@ public class ModuleTests
         {
             foreach (var (_, path, name, blocked) in group)
             {
-                foreach (var v in group) Registry.CurrentUser.OpenSubKey(v.Path, true)?.DeleteValue(v.Name, false);
+                Clear(group);
                 Assert.False(Get(group.Key).IsEnabled);
 
                 Write(path, name, blocked);
