@@ -50,9 +50,11 @@ public partial class App : Application
             {
                 _logger?.LogInformation($"Changing message to {val} via Arguments!");
 
-                // A name that is not a known culture throws CultureNotFoundException, which is not
-                // caught here.
-                var newCulture = CultureInfo.GetCultureInfo(val);
+                // A name that is not a known culture throws CultureNotFoundException; the argument
+                // is then skipped and the default language stays.
+                CultureInfo newCulture;
+                try { newCulture = CultureInfo.GetCultureInfo(val); }
+                catch (CultureNotFoundException) { continue; }
                 CultureInfo.CurrentCulture = newCulture;
                 CultureInfo.CurrentUICulture = newCulture;
                 // The defaults make threads created later start with the same culture.

@@ -83,6 +83,7 @@ public class ModuleTests
         var bing = Get("BingResultsInSearch");
         Assert.False(bing.IsEnabled);
 
+        Write(CurrentVersion + "Search", "BingSearchEnabled", 0);
         Write(@"Software\Policies\Microsoft\Windows\Explorer", "DisableSearchBoxSuggestions", 2);
         Assert.True(bing.IsEnabled);
     }
@@ -104,17 +105,19 @@ public class ModuleTests
     }
 
     [Fact]
-    public void MultiKeyModulesReadEnabledWhenAnyOneKeyBlocks()
+    public void MultiKeyModulesReadEnabledOnlyWhenEveryKeyBlocksAndEnablingBlocksThemAll()
     {
         foreach (var group in _values.GroupBy(v => v.Module).Where(g => g.Count() > 1))
         {
             foreach (var (_, path, name, blocked) in group)
             {
                 Clear(group);
-                Assert.False(Get(group.Key).IsEnabled);
-
                 Write(path, name, blocked);
-                Assert.True(Get(group.Key).IsEnabled);
+                var module = Get(group.Key);
+                Assert.False(module.IsEnabled);
+
+                module.IsEnabled = true;
+                Assert.All(group, v => Assert.Equal(v.Blocked, Read(v.Path, v.Name)));
             }
         }
     }

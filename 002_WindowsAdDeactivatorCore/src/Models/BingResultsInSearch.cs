@@ -21,9 +21,9 @@ internal sealed class BingResultsInSearch(IStringLocalizer<AppLocalization> loca
 
     protected override bool GetEnabled()
     {
-        // Reads as blocked if either key blocks; with neither value present it reads false,
+        // Reads as blocked only if both keys block; with neither value present it reads false,
         // because the first key defaults to true.
-        return !RegistryHelper.CurrentVersion.GetBoolFromInt32(Path, KeyName, DefaultValue) ||
+        return !RegistryHelper.CurrentVersion.GetBoolFromInt32(Path, KeyName, DefaultValue) &&
                Registry.CurrentUser.GetBoolFromInt32(Path2, KeyName2, false);
     }
 

@@ -5,7 +5,7 @@ using WindowsAdDeactivator.Core.Services;
 namespace WindowsAdDeactivator.Core.Models;
 
 /// <summary>
-/// Covers two flags; reading reports enabled when either one is 0.
+/// Covers two flags; reading reports enabled only when both are 0.
 /// </summary>
 internal sealed class LockScreenTipsAndAds(IStringLocalizer<AppLocalization> localizer) : ToggleModule(localizer)
 {
@@ -18,9 +18,8 @@ internal sealed class LockScreenTipsAndAds(IStringLocalizer<AppLocalization> loc
 
     protected override bool GetEnabled()
     {
-        // Because of the OR, a partly set state reads as enabled, so setting true again does
-        // nothing and cannot repair the other flag.
-        return !RegistryHelper.CurrentVersion.GetBoolFromInt32(Path, KeyName, DefaultValue) ||
+        // A partly set state reads as not enabled, so setting true writes both flags again.
+        return !RegistryHelper.CurrentVersion.GetBoolFromInt32(Path, KeyName, DefaultValue) &&
                !RegistryHelper.CurrentVersion.GetBoolFromInt32(Path, KeyName2, DefaultValue);
     }
 

@@ -5,7 +5,7 @@ using WindowsAdDeactivator.Core.Services;
 namespace WindowsAdDeactivator.Core.Models;
 
 /// <summary>
-/// Three flags make up one toggle; any flag at 0 makes it read as enabled.
+/// Three flags make up one toggle; it reads as enabled only when every flag is 0.
 /// </summary>
 internal sealed class SettingsAds(IStringLocalizer<AppLocalization> localizer) : ToggleModule(localizer)
 {
@@ -19,10 +19,10 @@ internal sealed class SettingsAds(IStringLocalizer<AppLocalization> localizer) :
 
     protected override bool GetEnabled()
     {
-        // OR semantics, so one flag turned off by hand elsewhere shows as fully enabled and
-        // setting true then skips the write.
-        return !RegistryHelper.CurrentVersion.GetBoolFromInt32(Path, KeyName, DefaultValue) ||
-               !RegistryHelper.CurrentVersion.GetBoolFromInt32(Path, KeyName2, DefaultValue) ||
+        // One flag turned off by hand elsewhere reads as not enabled, so setting true writes all
+        // three.
+        return !RegistryHelper.CurrentVersion.GetBoolFromInt32(Path, KeyName, DefaultValue) &&
+               !RegistryHelper.CurrentVersion.GetBoolFromInt32(Path, KeyName2, DefaultValue) &&
                !RegistryHelper.CurrentVersion.GetBoolFromInt32(Path, KeyName3, DefaultValue);
     }
 

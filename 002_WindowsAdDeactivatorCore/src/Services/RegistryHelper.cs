@@ -18,7 +18,8 @@ internal static class RegistryHelper
     /// </summary>
     public static bool GetBoolFromInt32(this RegistryKey registryKey, string path, string key, bool defaultValue)
     {
-        if (registryKey.OpenSubKey(path, false) is not { } psyPoint)
+        using var psyPoint = registryKey.OpenSubKey(path, false);
+        if (psyPoint is null)
         {
             return defaultValue;
         }
@@ -34,7 +35,7 @@ internal static class RegistryHelper
     /// </summary>
     public static void SetBoolFromInt32(this RegistryKey registryKey, string path, string key, bool value)
     {
-        (registryKey.OpenSubKey(path, true) ?? registryKey.CreateSubKey(path, true))
-            .SetValue(key, value ? 1 : 0);
+        using var subKey = registryKey.OpenSubKey(path, true) ?? registryKey.CreateSubKey(path, true);
+        subKey.SetValue(key, value ? 1 : 0);
     }
 }
