@@ -18,13 +18,13 @@ internal static class RegistryHelper
     /// </summary>
     public static bool GetBoolFromInt32(this RegistryKey registryKey, string path, string key, bool defaultValue)
     {
-        using var psyPoint = registryKey.OpenSubKey(path, false);
-        if (psyPoint is null)
+        using var subKey = registryKey.OpenSubKey(path, false);
+        if (subKey is null)
         {
             return defaultValue;
         }
         
-        if (psyPoint.GetValue(key) is not { } val) return defaultValue;
+        if (subKey.GetValue(key) is not { } val) return defaultValue;
         
         // Convert.ToInt32 throws on a string value that isn't numeric.
         return Convert.ToInt32(val) != 0;
