@@ -85,7 +85,7 @@ public sealed partial class MainActionPage : Page, INotifyPropertyChanged
         };
         // The auto column keeps the switch at its natural width, and the star column gives the
         // text the rest, so long names wrap.
-        grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Auto) });
+        grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
         grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
 
         var toggleSwitch = new ToggleButton
